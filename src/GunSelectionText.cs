@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Both methods are empty, so this component has no effect.
+/// </summary>
+public class GunSelectionText : MonoBehaviour
+{
+	
+	void Start ()
+	{
+	
+	}
+	
+	void Update ()
+	{
+	
+	}
+}
