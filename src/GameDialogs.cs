@@ -192,16 +192,16 @@ public class GameDialogs : MonoBehaviour
 		allBG.SetActive (true);
 		DisableVehControls (false);
 		
-		// LevelOpen is stored as loadedLevel - 1 and only ever raised, so replaying an earlier
-		// level never lowers it.
-		if (PlayerPrefs.GetInt ("LevelOpen") < Application.loadedLevel - 1)
+		// "levels", the unlocked count that the level selections read, is stored as loadedLevel - 1
+		// and only ever raised, so replaying an earlier level never lowers it.
+		if (PlayerPrefs.GetInt ("levels") < Application.loadedLevel - 1)
 		{
-			PlayerPrefs.SetInt ("LevelOpen", Application.loadedLevel - 1);
+			PlayerPrefs.SetInt ("levels", Application.loadedLevel - 1);
 		}
 		
-		int i = PlayerPrefs.GetInt ("LevelOpen");
+		int i = PlayerPrefs.GetInt ("levels");
 
-		print ("LevelOpen..... = " + i);
+		print ("levels..... = " + i);
 		
 	}
 	

@@ -86,7 +86,19 @@ public class PlayerHealthScript : MonoBehaviour {
 		
 	}
 
+	/// <summary>
+	/// Each hit hides the next health entry; with none left the mission has failed.
+	/// </summary>
 	public void HealthReduce(){
+		if (playerHealthCounter < playerhealth.Length) {
+			playerhealth[(int)playerHealthCounter].gameObject.SetActive(false);
+			playerHealthCounter++;
+		}
+		if (playerHealthCounter >= playerhealth.Length) {
+			isFailedGame = true;
+			isGameOver = true;
+			dia_missionFailed.SetActive(true);
+		}
 	}
 
 }
