@@ -61,13 +61,14 @@ public AudioClip deathSound;
     
 	void Update () {
 	// Out of range ends the fight: attacks stop and the hit count drops back to 0, so hits must be
-	// landed in one close-range bout.
+	// landed in one close-range bout. A reaction cut short here reopens the punch for the next bout.
 	if ( PlayerDetector.distance >=1.5f  ){
     bar2.playerHealth = false;
     enemyCanAct =  false;
     transform.GetComponent<LookAtTarget2>().enabled = false;
     enemyLifeCount =0;
     StopAllCoroutines();
+    canPunch = true;
     DetectEnemyNum.anicontroller =true;
     }
 
