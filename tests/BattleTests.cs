@@ -68,8 +68,8 @@ public class BattleTests
         GameObject arrow = Find("arrow(Clone)");
         Assert.Same(clone.gameObject, arrow.GetComponent<Arrow>().arrowOwner);
         Assert.Same(clone.gameObject, Find("visibleArrow(Clone)").GetComponent<bulletCollision>().arrowOwner);
-        Vector3 push = Quaternion.Inverse(clone.transform.rotation) * arrow.GetComponent<Rigidbody>().velocity;
-        Assert.True(push.z > 0 && push.y > 0);
+        Vector3 push = arrow.GetComponent<Rigidbody>().velocity;
+        Assert.True(push.z < 0 && push.y > 0);
 
         Engine.Run(1f);
         Assert.False(pakistan);

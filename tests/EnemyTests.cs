@@ -401,7 +401,7 @@ public class EnemyTests
         thrower.gernadepos3.transform.position = new Vector3(3, 2, 1);
         thrower.countgernade = Scene.Obj("count").AddComponent<TextMesh>();
         thrower.gernade_Total_value = 2;
-        thrower.transform.rotation = Quaternion.Euler(0, 30, 0);
+        thrower.transform.rotation = Quaternion.Euler(new Vector3(0, 30, 0));
         excavatorselectionscript.bus = 3;
         Engine.Step();
         Assert.Equal("2", thrower.countgernade.text);

@@ -300,7 +300,7 @@ public class VehicleTests
         bottom.heli = heli;
         bottom.Effect = Scene.Obj("Explosion", 100);
         bottom.Effect.AddComponent<Rigidbody>().isKinematic = true;
-        bottom.directioncube.transform.rotation = Quaternion.Euler(0, 90, 0);
+        bottom.directioncube.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
         GameObject pad = Thing("pad", "heliPad", 0);
         pad.transform.position = new Vector3(0, 9, 0);
         Engine.Step();

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None = 0, Return = 13, Escape = 27 }
+    public enum KeyCode { Return = 13, Escape = 27 }
 
     public enum RuntimePlatform { LinuxPlayer = 13, Android = 11 }
 
@@ -24,7 +24,7 @@ namespace UnityEngine
         public static Vector3 mousePosition { get { return mouse; } }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetKeyDown(string name) { return name == "return" ? down.Contains(KeyCode.Return) : name == "escape" && down.Contains(KeyCode.Escape); }
+        public static bool GetKeyDown(string name) { return name == "return" && down.Contains(KeyCode.Return); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
     }
 
