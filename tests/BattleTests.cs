@@ -70,6 +70,13 @@ public class BattleTests
         Assert.Same(clone.gameObject, Find("visibleArrow(Clone)").GetComponent<bulletCollision>().arrowOwner);
         Vector3 push = arrow.GetComponent<Rigidbody>().velocity;
         Assert.True(push.z < 0 && push.y > 0);
+        clone.gameObject.AddComponent<BoxCollider>().size = new Vector3(1, 4, 1);
+        Engine.Step();
+        Assert.True(arrow);
+        Vector3 at = arrow.transform.position;
+        Scene.Obj("rock", at.x, at.y, at.z).AddComponent<BoxCollider>();
+        Engine.Step();
+        Assert.False(arrow);
 
         Engine.Run(1f);
         Assert.False(pakistan);

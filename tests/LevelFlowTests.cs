@@ -148,6 +148,11 @@ public class LevelFlowTests
         Camera.main.GetComponent<GameDialogs>().Home();
         Engine.Step();
         Assert.Equal(0, Application.loadedLevel);
+        Application.LoadLevel(5);
+        Engine.Step();
+        Camera.main.GetComponent<GameDialogs>().Btn_Main();
+        Engine.Step();
+        Assert.Equal(0, Application.loadedLevel);
     }
 
     [Fact]
