@@ -56,10 +56,7 @@ namespace GoogleMobileAds.Api
         public void Show() { Engine.Calls.Add("AdMob interstitial show " + adUnitId); }
     }
 
-    public class AdFailedToLoadEventArgs : EventArgs
-    {
-        public string Message { get; set; }
-    }
+    public class AdFailedToLoadEventArgs : EventArgs { }
 
     public class CustomNativeEventArgs : EventArgs { }
 }
