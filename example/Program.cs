@@ -113,7 +113,6 @@ static class Program
         Console.WriteLine("Ad and device calls:");
         foreach (string call in Engine.Calls) Console.WriteLine("  " + call);
         Console.WriteLine("Unlocked levels saved: " + PlayerPrefs.GetInt("levels"));
-        Console.WriteLine("Cash saved: " + PlayerPrefs.GetInt("myCash"));
         return 0;
     }
 }
