@@ -36,11 +36,7 @@ namespace UnityEngine
         /// <summary>An empty world: no objects, time 0, level 0, and every record back to its default.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in Objects.ToArray()) DestroyNow(go);
-            Objects.Clear();
-            coroutines.Clear();
-            destroys.Clear();
-            contacts.Clear();
+            ClearScene();
             Calls.Clear();
             PlayerPrefs.ints.Clear();
             Scenes = null;
@@ -213,13 +209,19 @@ namespace UnityEngine
             obj.destroyed = true;
         }
 
-        static void LoadNow(int index)
+        /// <summary>Every object destroyed, with its coroutines, pending destroys and contacts.</summary>
+        static void ClearScene()
         {
-            pendingLevel = null;
             foreach (GameObject go in Objects.ToArray()) DestroyNow(go);
             coroutines.Clear();
             destroys.Clear();
             contacts.Clear();
+        }
+
+        static void LoadNow(int index)
+        {
+            pendingLevel = null;
+            ClearScene();
             Application.loadedLevel = index;
             Time.timeSinceLevelLoad = 0f;
             SceneLoaded?.Invoke(index);
