@@ -180,11 +180,11 @@ public class bar : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Refill works only while onblood is set. The button hides itself after one use.
+	/// Refill works only after damage, which sets healtbtnchecker. The button hides itself after one use.
 	/// </summary>
 	void healthbtn(){
 		print("btnpress");
-		if (onblood) {
+		if (healtbtnchecker) {
 					
 				transform.localScale = new Vector3 (0.73191f, 1f, 0.005145343f);
 				btnhealth.SetActive(false);

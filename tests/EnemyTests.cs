@@ -188,8 +188,11 @@ public class EnemyTests
         GameObject healthBar = Scene.Obj("bar");
         var b = healthBar.AddComponent<bar>();
         b.bloodscreen = Scene.Hidden("bloodscreen");
+        b.btnhealth = Scene.Obj("btnhealth");
         Engine.Step();
         Assert.Equal(0.73191f, healthBar.transform.localScale.x, 5);
+        healthBar.SendMessage("healthbtn");
+        Assert.True(b.btnhealth.activeSelf);
         GameObject chunk = Chunk();
         Engine.Run(0.1f);
         Assert.Equal(0.73191f - 0.015f, healthBar.transform.localScale.x, 4);
@@ -201,6 +204,9 @@ public class EnemyTests
         float width = healthBar.transform.localScale.x;
         Engine.Run(1f);
         Assert.Equal(width, healthBar.transform.localScale.x);
+        healthBar.SendMessage("healthbtn");
+        Assert.Equal(0.73191f, healthBar.transform.localScale.x, 5);
+        Assert.False(b.btnhealth.activeSelf);
 
         Chunk();
         Engine.Run(5f);
