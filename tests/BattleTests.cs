@@ -97,15 +97,18 @@ public class BattleTests
     public void CastleFallsToItsAttackersOnce()
     {
         GameDialogs d = LevelFlowTests.OpenLevel(8);
-        GameObject castle = Scene.Obj("castle", 0, 0, 5, tag: "EnemyCastle");
+        GameObject castle = Scene.Obj("castle", -7, 0, 13, tag: "EnemyCastle");
         var health = castle.AddComponent<PlayerHealthSystem>();
         health.Life = 0.1f;
-        Shooter attacker = Unit("UK", "Enemy", "Player", 0, 10);
+        Shooter attacker = Unit("UK", "Enemy", "Player", 2, 10);
+        attacker.transform.position = new Vector3(1, 0, 2);
+        attacker.GetComponent<NavMeshAgent>().speed = 4;
+        attacker.castleStoppingDistance = 20;
         Engine.Step();
         FireController.behiendTheHouse = true;
-        Engine.Run(1f);
+        Engine.Run(3f);
         Assert.Equal(0.1f, health.Life);
-        Assert.Equal(3f, attacker.transform.position.z, 2);
+        Assert.InRange(Vector3.Distance(attacker.transform.position, castle.transform.position), 1.99f, 2f);
         FireController.behiendTheHouse = false;
         Engine.Run(1f);
         Assert.Equal(0.05f, health.Life, 2);

@@ -149,7 +149,8 @@ namespace UnityEngine
             if (!enabled || destination == null) return;
             Vector3 goal = destination.Value;
             float left = Vector3.Distance(transform.position, goal) - stoppingDistance;
-            if (left > 0) transform.position = Vector3.MoveTowards(transform.position, goal, Math.Min(left, speed * dt));
+            // A margin past the remainder, so rounding cannot leave it a hair outside; MoveTowards stops at the goal.
+            if (left > 0) transform.position = Vector3.MoveTowards(transform.position, goal, Math.Min(left + 1e-4f, speed * dt));
         }
     }
 }
