@@ -217,13 +217,13 @@ public class GameDialogs : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Always sets timeScale to 0 and pauses the bar, even when a is false; callers that resume
-	/// must set timeScale back to 1 afterwards, as Btn_Resume does.
+	/// Always sets timeScale to 0, even when a is false; callers that resume must set timeScale
+	/// back to 1 afterwards, as Btn_Resume does. The bar's paused flag follows a.
 	/// </summary>
 	public void Dia_Paused (bool a)
 	{
 		AudioListener.volume=0;
-		bar.gamepaused=true;
+		bar.gamepaused=a;
 		Time.timeScale=0f;
 	
 		paused.SetActive (a);
@@ -284,6 +284,7 @@ public class GameDialogs : MonoBehaviour
 		Dia_Paused (false);
 		TimeController.isGamePaused = false;
 		Time.timeScale=1f;
+		AudioListener.volume=1;
 		
 	}
 }

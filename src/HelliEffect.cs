@@ -27,11 +27,12 @@ public class HelliEffect : MonoBehaviour
 					Debug.Log ("Transform is here");
 				else
 				{
-					// Gets the first MonoBehaviour on the object, not a, so every non-Transform
-					// entry disables that same script.
-					MonoBehaviour typeToSwitchOff = a.GetComponent<MonoBehaviour>();
-					typeToSwitchOff.enabled = false;
-					Debug.Log (typeToSwitchOff.GetComponent<MonoBehaviour>().name);
+					// Switches off a itself: scripts, renderers and colliders each have their own
+					// enabled.
+					if (a is Behaviour) ((Behaviour)a).enabled = false;
+					else if (a is Renderer) ((Renderer)a).enabled = false;
+					else if (a is Collider) ((Collider)a).enabled = false;
+					Debug.Log (a.name);
 				}
 			}
 		}

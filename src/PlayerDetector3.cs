@@ -14,9 +14,11 @@ public class PlayerDetector3 : MonoBehaviour
 		void Update ()
 		{ 
 			distance = Vector3.Distance (player.transform.position, transform.position);
-			// A new levelFial starts on every frame within 6 units, so several can run at once.
+			// Within 6 units levelFial starts once; disabling this script stops Update but not the
+			// coroutine.
 			if (distance <= 6f) {
 				StartCoroutine ("levelFial");
+				enabled = false;
 			}
 		}
 		IEnumerator levelFial ()

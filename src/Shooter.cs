@@ -207,13 +207,14 @@ public class Shooter : MonoBehaviour
  
        
         float distance = Mathf.Infinity;
+        bool retarget = !currentTarget || currentTarget && Vector3.Distance(transform.position, currentTarget.transform.position) > 52;
         foreach (GameObject enemy in Targets)
         {
             if (Vector3.Distance(transform.position, enemy.transform.position) < distance && enemy != null)
             {
                 
                 distance = Vector3.Distance(transform.position, enemy.transform.position);       // Measure distance. 
-                if (!currentTarget || currentTarget && Vector3.Distance(transform.position, currentTarget.transform.position) > 52)
+                if (retarget)
                     currentTarget = enemy.transform;                                                    // Make the closest object our current target.
                 
             }

@@ -172,10 +172,10 @@ public class TimeController : MonoBehaviour {
 			}
 		}
 
-		// heliIsCrashed is never cleared here, so Dai_Fail is started again on each frame it stays
-		// true.
+		// heliIsCrashed is cleared once Dai_Fail starts, so the failure dialog opens once.
 		if (heliIsCrashed) {
 			StartCoroutine("Dai_Fail");
+			heliIsCrashed = false;
 		}
 
 		if (playerControll.gunCanSelectable) {

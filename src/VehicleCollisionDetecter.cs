@@ -79,11 +79,11 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 		if (col.collider.tag == "car") {
 
 			col.transform.GetComponentInParent<charterscript2>().enabled =false;
-			// Traffic car tags act as 1-based indices into traficCars. A second car hit within 3
-			// seconds overwrites this, and only that car is re-enabled.
+			// Traffic car tags act as 1-based indices into traficCars. Each hit's coroutine gets
+			// its own car, so two hits within 3 seconds re-enable both.
 			tag = col.collider.GetComponentInParent<charterscript2>().tag;
 			print("trafic car collided" + tag);
-			StartCoroutine("addCharterScripttoTraficCar");
+			StartCoroutine(addCharterScripttoTraficCar(tag));
 
 		} else if(col.collider.tag == "Enemy")
 		{
@@ -232,7 +232,7 @@ public class VehicleCollisionDetecter : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 				GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 	}
-	IEnumerator addCharterScripttoTraficCar()
+	IEnumerator addCharterScripttoTraficCar(int tag)
 	{
 		yield return new WaitForSeconds(3);
 		traficCars[tag-1].GetComponent<charterscript2>().enabled=true ;

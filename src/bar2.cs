@@ -41,10 +41,11 @@ public class bar2 : MonoBehaviour {
 			transform.localScale+= new Vector3( -0.0003f , 0 , 0);
 		}
 
-		if(transform.localScale.x <=0){
+		if(transform.localScale.x <=0 && !barstop){
 			
-			// Clearing playerHealth stops further draining.
+			// Clearing playerHealth stops further draining; barstop starts lvlfailed only once.
 			playerHealth =false;
+			barstop = true;
 			StartCoroutine("lvlfailed");
 		}
 		

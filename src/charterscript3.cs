@@ -154,7 +154,7 @@ public class charterscript3 : MonoBehaviour {
 			else if( isComplete && ( Vector3.Distance(Targets[counter].transform.position , transform.position) < 0.1f) )
 			{
 				
-				counter--;
+				if(counter > 0) counter--;
 				if(counter == 0)
 				{
 					isComplete = false;

@@ -9,10 +9,10 @@ public class gernatee : MonoBehaviour {
     public GameObject clone;
     public static bool geernadestart;
     /// <summary>
-    /// Both flags are static, so each new grenade's Start resets them for every script that reads
-    /// them.
+    /// geernadestart is static and shared; chunkstart is each grenade's own, so every grenade
+    /// starts its own fuse once.
     /// </summary>
-    public static bool chunkstart = false;
+    public bool chunkstart = false;
     public AudioClip blast;
 	// Use this for initialization
 	void Start () {

@@ -32,6 +32,12 @@ public class gunparticles : MonoBehaviour {
         }
 
 	}
+    // Deactivating or destroying this gun stops particleStart3 mid-cooldown, so the shared
+    // gate is reopened whenever the gun is disabled.
+    void OnDisable()
+    {
+        check = true;
+    }
     IEnumerator particleStart3()
     {
         yield return new WaitForSeconds(1);

@@ -37,6 +37,12 @@ public class gunparticles5 : MonoBehaviour
         }
     }
 
+    // Deactivating or destroying this gun stops particleStart3 mid-cooldown, so the shared
+    // gate is reopened whenever the gun is disabled.
+    void OnDisable()
+    {
+        check = true;
+    }
     IEnumerator particleStart3()
     {
 

@@ -179,9 +179,8 @@ public class playerControll : MonoBehaviour {
 								check1=true;
 								ene1.GetComponent<charterscript2>().enabled=true;
 								ene1.GetComponent<charterstop>().enabled=false;
-								// Each enemy is paired with its own gunparticles variant, and
-								// enemies 9 and 10 share gunparticles9 here, while enemy 9 uses
-								// gunparticles8 in OnTriggerExit. Changing a type on one side only
+								// Each enemy is paired with its own gunparticles variant, the
+								// same one as in OnTriggerExit. Changing a type on one side only
 								// leaves that enemy's effects running after release.
 								ene1.gameObject.GetComponent<gunparticles>().enabled=false;
 								// The AudioSource is turned off with the particles so shooting
@@ -259,10 +258,7 @@ public class playerControll : MonoBehaviour {
 								check9=true;
 								ene9.GetComponent<charterscript2>().enabled=true;
 								ene9.GetComponent<charterstop>().enabled=false;
-								// Enemy 9 disables gunparticles9 here but gunparticles8 in
-								// OnTriggerExit, so both component types are expected on that
-								// object.
-								ene9.gameObject.GetComponent<gunparticles9>().enabled=false;
+								ene9.gameObject.GetComponent<gunparticles8>().enabled=false;
 								ene9.gameObject.GetComponent<AudioSource>().enabled=false;
 								ene9.GetComponent<Animation>().CrossFade("walk");
 						}

@@ -148,7 +148,7 @@ namespace UnityEngine
             return methods[(type, name)] = found;
         }
 
-        static void Call(MonoBehaviour b, string name)
+        internal static void Call(MonoBehaviour b, string name)
         {
             MethodInfo m = FindMethod(b.GetType(), name);
             if (m == null) return;
@@ -196,6 +196,8 @@ namespace UnityEngine
             if (obj.destroyed) return;
             if (obj is GameObject go)
             {
+                if (go.activeInHierarchy)
+                    foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>()) if (b.enabled) Call(b, "OnDisable");
                 foreach (Transform child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
                 foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>()) b.StopAllCoroutines();
                 if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
@@ -203,7 +205,11 @@ namespace UnityEngine
             }
             else if (obj is Component c)
             {
-                if (c is MonoBehaviour b) b.StopAllCoroutines();
+                if (c is MonoBehaviour b)
+                {
+                    b.StopAllCoroutines();
+                    if (b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnDisable");
+                }
                 c.gameObject.components.Remove(c);
             }
             obj.destroyed = true;
@@ -314,7 +320,7 @@ namespace UnityEngine
             for (Type t = source.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(Members))
                     if (!f.IsInitOnly) f.SetValue(target, Remap(f.GetValue(source), map));
-            if (source is Behaviour b) ((Behaviour)target).enabled = b.enabled;
+            if (source is Behaviour b) ((Behaviour)target).isEnabled = b.isEnabled;
         }
 
         static object Remap(object value, Dictionary<Object, Object> map)

@@ -100,9 +100,13 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (active == value) return;
+            MonoBehaviour[] live = Array.FindAll(GetComponentsInChildren<MonoBehaviour>(true), b => b.enabled && b.gameObject.activeInHierarchy);
             active = value;
             if (!value)
+            {
                 foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>(true)) b.StopAllCoroutines();
+                foreach (MonoBehaviour b in live) Engine.Call(b, "OnDisable");
+            }
         }
 
         public T AddComponent<T>() where T : Component, new()
@@ -232,7 +236,19 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
+        internal bool isEnabled = true;
+
+        /// <summary>Switching an enabled script off on an active object sends it OnDisable, as in Unity.</summary>
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                bool was = isEnabled && IsAlive && gameObject.activeInHierarchy;
+                isEnabled = value;
+                if (was && !value && this is MonoBehaviour b) Engine.Call(b, "OnDisable");
+            }
+        }
     }
 
     public class YieldInstruction { }

@@ -32,6 +32,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public Material material;
+        public bool enabled = true;
     }
 
     public class MeshRenderer : Renderer { }
