@@ -31,6 +31,7 @@ public GameObject clone2;
 
 
 public static int  enemyLifeCount  ;
+private bool enemyActing;
 
 private AudioSource audio;
 
@@ -68,19 +69,21 @@ public AudioClip deathSound;
     transform.GetComponent<LookAtTarget2>().enabled = false;
     enemyLifeCount =0;
     StopAllCoroutines();
+    enemyActing = false;
     canPunch = true;
     DetectEnemyNum.anicontroller =true;
     }
 
-// enemyAction sets enemyCanAct true once it finishes, so one enemy attack is started per idle
-// cycle rather than one per frame.
-if(enemyCanAct == false && PlayerDetector.distance <1.5f ){
+// enemyActing holds while an enemyAction runs, so one enemy attack is started per idle cycle
+// rather than one per frame.
+if(enemyCanAct == false && PlayerDetector.distance <1.5f && !enemyActing ){
+    enemyActing = true;
     StartCoroutine ("enemyAction");
     
     
 }else if (  enemyCanAct==true ){
     StopCoroutine ("enemyAction");
-    
+    enemyActing = false;
 }
 
 
@@ -117,8 +120,8 @@ if(Enemies[DetectEnemyNum.enemyTag-1] !=null ){
 	}
 
 		
-	// Third hit: the distance is forced to 5 so the next frame's range check ends the fight before
-	// the death coroutine runs.
+	// Third hit: the enemy's PlayerDetector writes the real distance over the forced 5 before the
+	// next range check, so the death coroutine runs on; its end sets 5 again to close the fight.
 	if(enemyLifeCount == 3 ){
 // reset the variables 
 	PlayerDetector.distance =5.0f;
@@ -229,6 +232,7 @@ StartCoroutine ("playerReact");
 
 
 enemyCanAct =true ;
+enemyActing = false;
 bar2.playerHealth = false;
 
  }

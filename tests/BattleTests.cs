@@ -125,10 +125,12 @@ public class BattleTests
         Shooter tank = Unit("Tank", "Enemy", "Player", 0, 100);
         FireController fire = Archer(tank);
         fire.amITank = true;
+        Unit("Far", "Player", "None", 30, 1000);
         Unit("Target", "Player", "None", 4, 1000);
         GameObject shop = Scene.Obj("shop", 0, 1, 6, tag: "gunShop");
         shop.AddComponent<BoxCollider>();
         Engine.Run(1.5f);
+        Assert.Equal("Target", tank.currentTarget.name);
         Assert.True(tank.GetComponent<Animator>().GetBool("Attacking"));
         Assert.Null(Find("arrow(Clone)"));
         shop.tag = "house";

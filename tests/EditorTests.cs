@@ -44,7 +44,7 @@ public class EditorTests
         string log = Output(() => Engine.Step());
         Assert.Equal(new[] { "Transform is here", "heli", "heli", "Tarin And velo in love" },
             log.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
-        Assert.False(rotor.enabled);
+        Assert.False(rotor.enabled || heli.GetComponent<BoxCollider>().enabled);
 
         lovers.newBeh.AddInlist();
         Assert.Equal(new object[] { "Tarin And velo in love", "tarin0", "tarin1", "tarin2", "tarin3", "tarin4" }, lovers.newBeh.arrayList.ToArray());

@@ -33,6 +33,9 @@ public class EnemyTests
         var patrol = walker.AddComponent<charterscript2>();
         patrol.speed = 5;
         patrol.pathsGiven = Path(new Vector3(0, 0, 0), new Vector3(1, 0, 0), new Vector3(1, 0, 1));
+        var parked = Scene.Obj("hummer", 50).AddComponent<charterhummerstop>();
+        parked.speed = 5;
+        parked.pathsGiven = Path(new Vector3(50, 0, 1));
         var seen = new List<Vector3>();
         for (int i = 0; i < 70; i++)
         {
@@ -46,6 +49,7 @@ public class EnemyTests
         Assert.True(last > 0 && back > last);
         Assert.True(seen[back + 3].x > 0);
         Assert.True(seen[last + 3].z < 1f);
+        Assert.Equal(new Vector3(50, 0, 1), parked.transform.position);
     }
 
     [Fact]
@@ -176,6 +180,11 @@ public class EnemyTests
         }
         Engine.Run(2.1f);
         foreach (string name in names) Assert.Equal(3, Count(name + "Chunk(Clone)"));
+        GameObject[] shooters = Array.ConvertAll(names.ToArray(), name => GameObject.Find(name + "Shooter"));
+        foreach (GameObject shooter in shooters) shooter.SetActive(false);
+        foreach (GameObject shooter in shooters) shooter.SetActive(true);
+        Engine.Step();
+        foreach (string name in names) Assert.Equal(4, Count(name + "Chunk(Clone)"));
     }
 
     [Fact]
@@ -229,7 +238,6 @@ public class EnemyTests
         enemy.AddComponent<Animation>();
         enemy.AddComponent<AudioSource>();
         Add(enemy, n == 1 ? "gunparticles" : "gunparticles" + (n - 1));
-        if (n == 9) Add(enemy, "gunparticles8");
         foreach (MonoBehaviour gun in enemy.GetComponents<MonoBehaviour>())
             if (gun.GetType().Name.StartsWith("gunparticles"))
             {
@@ -286,6 +294,14 @@ public class EnemyTests
         Assert.True(ene3.GetComponent<charterscript2>().enabled);
         Assert.False(ene3.GetComponent<gunparticles2>().enabled || ene3.GetComponent<AudioSource>().enabled);
         Assert.Equal("walk", ene3.GetComponent<Animation>().playing);
+
+        GameObject ene9 = enemies[8];
+        control.transform.position = ene9.transform.position + new Vector3(0, 0, 4.5f);
+        Engine.Step();
+        ene9.GetComponent<gunparticles8>().enabled = true;
+        control.transform.position = ene9.transform.position + new Vector3(0, 0, 10f);
+        Engine.Step();
+        Assert.False(Running(ene9) || ene9.GetComponent<gunparticles8>().enabled);
     }
 
     [Fact]
@@ -450,5 +466,14 @@ public class EnemyTests
         Engine.Run(0.9f);
         Assert.False(grenade.activeSelf);
         Assert.Equal(1, charterscript5.gernatecount);
+
+        GameObject older = Scene.Obj("older", 0, 0, 2);
+        older.AddComponent<AudioSource>();
+        older.AddComponent<gernatee>().chunks = fuse.chunks;
+        Engine.Step();
+        GameObject newer = (GameObject)UnityEngine.Object.Instantiate(older);
+        Engine.Run(3f);
+        Assert.Single(older.GetComponent<AudioSource>().played);
+        Assert.Single(newer.GetComponent<AudioSource>().played);
     }
 }

@@ -81,6 +81,7 @@ public class FightTests
         Assert.Equal("action", f.enemy1.GetComponent<Animation>().playing);
         Assert.Equal("react", f.player.GetComponent<Animation>().playing);
         Assert.True(f.bar.transform.localScale.x < full);
+        Assert.Single(f.player.GetComponent<AudioSource>().played);
         Engine.Run(2.2f);
         Assert.Equal("idle", f.player.GetComponent<Animation>().playing);
 
@@ -150,6 +151,9 @@ public class FightTests
         Engine.Run(0.1f);
         Assert.True(f.dialogs.failed.activeSelf);
         Assert.Equal(0f, Time.timeScale);
+        Scene.Click(Scene.Button("Button_refill", 20, 0));
+        Engine.Run(0.5f);
+        Assert.Single(Engine.Calls.FindAll(c => c.StartsWith("AdMob interstitial show")));
     }
 
     [Fact]
@@ -212,6 +216,7 @@ public class FightTests
         Engine.Run(1.01f);
         Assert.Equal(1, receiver.hits);
         Engine.Run(9.9f);
+        Assert.Equal(1, receiver.hits);
         Assert.False(d.failed.activeSelf);
         Engine.Run(0.1f);
         Assert.True(d.failed.activeSelf);

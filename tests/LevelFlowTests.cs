@@ -65,8 +65,9 @@ public class LevelFlowTests
         d.Btn_Resume();
         d.Pause();
         d.Btn_Resume();
-        Assert.False(d.paused.activeSelf);
+        Assert.False(d.paused.activeSelf || bar.gamepaused);
         Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(1f, AudioListener.volume);
         Assert.True(Controls(d));
         Assert.Single(Engine.Calls.FindAll(c => c == "Chartboost show Default"));
 

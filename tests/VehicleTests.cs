@@ -193,19 +193,14 @@ public class VehicleTests
     public void TrafficCarsStopPedestriansFallAndTheHelicopterFails()
     {
         Drive d = Driving(5);
-        GameObject traffic = Scene.Obj("traffic", 10);
-        var patrol = traffic.AddComponent<charterscript2>();
-        patrol.tag = 1;
-        patrol.pathsGiven = Scene.Obj("trafficPath");
-        Scene.Obj("point", 10, 0, 0, patrol.pathsGiven);
-        Scene.Obj("point", 10, 0, 0, patrol.pathsGiven);
-        Thing("trafficBody", "car", 10).transform.parent = traffic.transform;
-        d.detecter.traficCars = new[] { traffic };
-        Hit(traffic);
-        Assert.False(patrol.enabled);
-        Assert.Equal(4, TimeController.carLife);
+        d.detecter.traficCars = new[] { DummyCar(1, 10), DummyCar(2, 20) };
+        var patrol = d.detecter.traficCars[0].GetComponent<charterscript2>();
+        Hit(d.detecter.traficCars[0]);
+        Hit(d.detecter.traficCars[1]);
+        Assert.False(patrol.enabled || d.detecter.traficCars[1].GetComponent<charterscript2>().enabled);
+        Assert.Equal(3, TimeController.carLife);
         Engine.Run(3f);
-        Assert.True(patrol.enabled);
+        Assert.True(patrol.enabled && d.detecter.traficCars[1].GetComponent<charterscript2>().enabled);
 
         GameObject walker = Thing("pedestrian", "Enemy", 10);
         walker.AddComponent<Animation>();
@@ -216,7 +211,7 @@ public class VehicleTests
         Assert.False(walker.transform.GetChild(0).gameObject.activeSelf || walker.GetComponent<BoxCollider>().enabled || walker.GetComponent<charterscript2>().enabled);
         Assert.Equal("death", walker.GetComponent<Animation>().playing);
         Assert.Equal(1, TimeController.enemyCounter);
-        Assert.Equal(4, TimeController.carLife);
+        Assert.Equal(3, TimeController.carLife);
 
         Scene.Obj("PlayerIndicater");
         Hit(Thing("indicator", "indi", 10));
