@@ -100,13 +100,12 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (active == value) return;
-            MonoBehaviour[] live = Array.FindAll(GetComponentsInChildren<MonoBehaviour>(true), b => b.enabled && b.gameObject.activeInHierarchy);
+            MonoBehaviour[] all = GetComponentsInChildren<MonoBehaviour>(true);
+            MonoBehaviour[] live = Array.FindAll(all, b => b.enabled && b.gameObject.activeInHierarchy);
             active = value;
-            if (!value)
-            {
-                foreach (MonoBehaviour b in GetComponentsInChildren<MonoBehaviour>(true)) b.StopAllCoroutines();
-                foreach (MonoBehaviour b in live) Engine.Call(b, "OnDisable");
-            }
+            if (value) return;
+            foreach (MonoBehaviour b in all) b.StopAllCoroutines();
+            foreach (MonoBehaviour b in live) Engine.Call(b, "OnDisable");
         }
 
         public T AddComponent<T>() where T : Component, new()
