@@ -29,8 +29,8 @@ public class GunSelection : MonoBehaviour
 		// platform too.
 		if (Application.platform == RuntimePlatform.Android) {
 			this.exitClass = new AndroidJavaClass ("com.unity.exitdialog.MainActivity");
-			this.exitClassObject = this.exitClass.CallStatic<AndroidJavaObject> ("instance", new object[0]);
-			this.exitClassObject.Call ("CreateExitDialog", new object[0]);
+			this.exitClassObject = this.exitClass.CallStatic<AndroidJavaObject> ("instance");
+			this.exitClassObject.Call ("CreateExitDialog");
 		}
 		Time.timeScale = 1f;
 		this.txTotalSocre.text = "Total Score = " + PlayerPrefs.GetInt ("Score").ToString ();
@@ -51,7 +51,7 @@ public class GunSelection : MonoBehaviour
 	{
 
 		if (Input.GetKeyUp (KeyCode.Escape) && Application.platform == RuntimePlatform.Android) { 
-			this.exitClassObject.Call ("ShowExitDialog", new object[0]);
+			this.exitClassObject.Call ("ShowExitDialog");
 		}
 
 

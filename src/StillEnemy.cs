@@ -97,13 +97,11 @@ public class StillEnemy : MonoBehaviour {
 	}
 
 
-	public float CalculateDistance(Vector3 Zombies,Vector3 target)
+	public float CalculateDistance(Vector3 position,Vector3 target)
 	
 	{
 		
-		var distance = Vector3.Distance (Zombies, target); //Calculate the Distance between two Object
-		
-		return distance;
+		return Vector3.Distance (position, target); //Calculate the Distance between two Object
 
 	}
 

@@ -73,7 +73,7 @@ public class Timer : MonoBehaviour {
 	public void Decrement(float t)
 	{
 		start -= t;
-		if (start < (double)0) {
+		if (start < 0) {
 			this.reset();
 		
 		}
